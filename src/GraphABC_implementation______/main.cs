@@ -121,6 +121,7 @@ namespace GraphABC_implementation______
             _MainForm.TopMost = true; // из-за того, что ReadLn получал управление, форма получала фокус и пользователь не мог нажать ReadLn
             _MainForm.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             _MainForm.FormClosing += new System.Windows.Forms.FormClosingEventHandler(MainControl.OnClosing);
+            _MainForm.Shown += delegate { GraphABC.GraphABC.FormShown.Set(); };
             
             // The input line docks at the bottom: the text box fills it and the button sits at the
             // right. It stays hidden until SetIOPanelVisible runs.
@@ -150,8 +151,8 @@ namespace GraphABC_implementation______
             FormGraphics = System.Drawing.Graphics.FromHwnd(MainControl.Handle);
             
             // SetProcessDPIAware exists only from Windows major version 6 on, so it is called only
-            // there.
-            if (System.Environment.OSVersion.Version.Major >= 6) SetProcessDPIAware();
+            // there (elsewhere, as under Mono, the version is the kernel's).
+            if (System.Environment.OSVersion.Platform == PlatformID.Win32NT && System.Environment.OSVersion.Version.Major >= 6) SetProcessDPIAware();
             
             InitBMP();
         }
@@ -248,6 +249,89 @@ namespace GraphABC_implementation______
             GraphABC.GraphABC.MainForm().Height = GraphABC.GraphABC.MainForm().Height + InputTextBox.Height;
             GraphABC.GraphABC.MainForm().ActiveControl=InputTextBox;
         }
+    }
+
+    /// <summary>
+    /// The window's text input and output. Reads take the entered lines from readbuffer, and a
+    /// read that finds it used up shows the input line and suspends MainThread until a line is
+    /// entered. Writes draw at writecoords on the window and in the buffer.
+    /// </summary>
+    public class GraphABCIOSystem : PABCSystem.IOSystem
+    {
+        char NextChar(bool take)
+        {
+            if (GraphABC_implementation______.readbuffer.Length == 0)
+            {
+                GraphABC.GraphABC.MainForm().Invoke(new SetIOPanelInVisibleCaller(GraphABC_implementation______.SetIOPanelVisible));
+                GraphABC_implementation______.MainThread.Suspend();
+            }
+            char c = GraphABC_implementation______.readbuffer[0];
+            if (take) GraphABC_implementation______.readbuffer = GraphABC_implementation______.readbuffer.Substring(1);
+            return c;
+        }
+
+        /// <summary>
+        /// Passes over blanks and line ends, then takes the characters up to the next blank.
+        /// </summary>
+        string ReadWord()
+        {
+            while (char.IsWhiteSpace(NextChar(false))) NextChar(true);
+            string s = "";
+            while (GraphABC_implementation______.readbuffer.Length > 0 && !char.IsWhiteSpace(GraphABC_implementation______.readbuffer[0])) s += NextChar(true);
+            return s;
+        }
+
+        public void read(ref int x) { x = Convert.ToInt32(ReadWord(), System.Globalization.CultureInfo.InvariantCulture); }
+        public void read(ref double x) { x = Convert.ToDouble(ReadWord(), System.Globalization.CultureInfo.InvariantCulture); }
+        public void read(ref char x) { x = NextChar(true); }
+        public void read(ref byte x) { x = Convert.ToByte(ReadWord(), System.Globalization.CultureInfo.InvariantCulture); }
+        public void read(ref sbyte x) { x = Convert.ToSByte(ReadWord(), System.Globalization.CultureInfo.InvariantCulture); }
+        public void read(ref short x) { x = Convert.ToInt16(ReadWord(), System.Globalization.CultureInfo.InvariantCulture); }
+        public void read(ref ushort x) { x = Convert.ToUInt16(ReadWord(), System.Globalization.CultureInfo.InvariantCulture); }
+        public void read(ref uint x) { x = Convert.ToUInt32(ReadWord(), System.Globalization.CultureInfo.InvariantCulture); }
+        public void read(ref long x) { x = Convert.ToInt64(ReadWord(), System.Globalization.CultureInfo.InvariantCulture); }
+        public void read(ref ulong x) { x = Convert.ToUInt64(ReadWord(), System.Globalization.CultureInfo.InvariantCulture); }
+        public void read(ref float x) { x = Convert.ToSingle(ReadWord(), System.Globalization.CultureInfo.InvariantCulture); }
+        public void read(ref bool x) { x = Convert.ToBoolean(ReadWord(), System.Globalization.CultureInfo.InvariantCulture); }
+
+        /// <summary>
+        /// Takes the rest of the current line without its line end.
+        /// </summary>
+        public void read(ref string x)
+        {
+            NextChar(false);
+            int n = GraphABC_implementation______.readbuffer.IndexOfAny(new char[] { '\r', '\n' });
+            x = GraphABC_implementation______.readbuffer.Substring(0, n);
+            GraphABC_implementation______.readbuffer = GraphABC_implementation______.readbuffer.Substring(n);
+        }
+
+        /// <summary>
+        /// The buffer holds one line, so dropping the rest of the line empties it.
+        /// </summary>
+        public void readln()
+        {
+            NextChar(false);
+            GraphABC_implementation______.readbuffer = "";
+        }
+
+        public void write(object obj)
+        {
+            string s = Convert.ToString(obj, System.Globalization.CultureInfo.InvariantCulture);
+            lock (GraphABC_implementation______.MainControl)
+            {
+                GraphABC_implementation______.FormGraphics.DrawString(s, GraphABC_implementation______._Font.Font, GraphABCHelper.GraphABCHelper._CurrentTextBrush, GraphABC_implementation______.writecoords, GraphABC_implementation______.TextFormat);
+                GraphABC_implementation______.ScreenGraphics.DrawString(s, GraphABC_implementation______._Font.Font, GraphABCHelper.GraphABCHelper._CurrentTextBrush, GraphABC_implementation______.writecoords, GraphABC_implementation______.TextFormat);
+                GraphABC_implementation______.writecoords.X += (int)GraphABC_implementation______.ScreenGraphics.MeasureString(s, GraphABC_implementation______._Font.Font, GraphABC_implementation______.writecoords, GraphABC_implementation______.TextFormat).Width;
+            }
+        }
+
+        public unsafe void write(void* p) { write(new IntPtr(p)); }
+
+        public void writeln() { GraphABC_implementation______.NextLine(); }
+
+        public char read_symbol() { return NextChar(true); }
+
+        public int peek() { return NextChar(false); }
     }
 
     public class ProgramMarkerAttribute : Attribute { }

@@ -14,5 +14,7 @@ namespace chicken
 		public const int WIDTH_CHICKEN = 50;
 	}
 
+    public class TChicken { }
+
     public class ChickenMarkerAttribute : Attribute { }
 }

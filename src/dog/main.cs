@@ -14,5 +14,7 @@ namespace dog
 		public const int WIDTH_DOG = 100;
 	}
 
+    public class TDog { }
+
     public class DogMarkerAttribute : Attribute { }
 }
