@@ -79,6 +79,7 @@ public class WindowTests : IClassFixture<WindowFixture>
     [Fact]
     public void WindowChangesRunOnTheFormThread()
     {
+        Graphics old = impl.FormGraphics;
         try
         {
             OnForm(() =>
@@ -90,6 +91,7 @@ public class WindowTests : IClassFixture<WindowFixture>
             Assert.Equal(new Size(500, 400), OnForm(() => Form.ClientSize));
             Assert.Equal(new[] { 5f, 7f }, OnForm(() => new[] { impl.FormGraphics.Transform.OffsetX, impl.FormGraphics.Transform.OffsetY }));
             Assert.Equal(System.Drawing.Drawing2D.SmoothingMode.AntiAlias, OnForm(() => impl.FormGraphics.SmoothingMode));
+            Assert.Throws<ArgumentException>(() => old.SmoothingMode);
             OnForm(() =>
             {
                 impl.ChangeFormTitle("moved");

@@ -61,12 +61,15 @@ namespace GraphABC_implementation______
         {
             // The lock keeps other threads from drawing through FormGraphics while it is replaced.
             // The transform and smoothing mode are copied across because a fresh Graphics from
-            // FromHwnd starts with default settings.
+            // FromHwnd starts with default settings. The old Graphics and the copied matrix are
+            // disposed so that their device context and native objects are released.
             System.Threading.Monitor.Enter(MainControl);
             System.Drawing.Drawing2D.SmoothingMode sm = FormGraphics.SmoothingMode;
             System.Drawing.Drawing2D.Matrix m = FormGraphics.Transform;
+            FormGraphics.Dispose();
             FormGraphics = System.Drawing.Graphics.FromHwnd(MainControl.Handle);
             FormGraphics.Transform = m;
+            m.Dispose();
             FormGraphics.SmoothingMode = sm;
             System.Threading.Monitor.Exit(MainControl);
         }
