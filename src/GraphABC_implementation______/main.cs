@@ -7,7 +7,7 @@ using GraphABCHelper;
 
 namespace GraphABC_implementation______
 {
-    [ProgramMarkerAttribute]
+    [GraphABCImplMarkerAttribute]
     public class GraphABC_implementation______ 
     { 
         /// <summary>
@@ -337,5 +337,5 @@ namespace GraphABC_implementation______
         public int peek() { return NextChar(false); }
     }
 
-    public class ProgramMarkerAttribute : Attribute { }
+    public class GraphABCImplMarkerAttribute : Attribute { }
 }
