@@ -45,13 +45,13 @@ namespace glass
         /// Enumeration walks all six slots in order, including slots never assigned, which stay
         /// null.
         /// </summary>
-        public IEnumerator GetEnumerator()  { return ((System.Collections.IEnumerable)NullBasedArray).GetEnumerator(); }
+        public IEnumerator GetEnumerator()  { return NullBasedArray.GetEnumerator(); }
         IEnumerator<chicken.TChicken> IEnumerable<chicken.TChicken>.GetEnumerator() { return ((System.Collections.Generic.IEnumerable<chicken.TChicken>)NullBasedArray).GetEnumerator(); }
         /// <summary>
         /// Slots are compared by reference, so a clone equals its source. A null argument throws.
         /// </summary>
-        public static bool op_Equality(TChickenArray6 a,TChickenArray6 b) { for (int i=0; i<6; i++) if ((object)a.NullBasedArray[i]!=(object)b.NullBasedArray[i]) return false; return true; }
-        public static bool op_Inequality(TChickenArray6 a,TChickenArray6 b) { for (int i=0; i<6; i++) if ((object)a.NullBasedArray[i]!=(object)b.NullBasedArray[i]) return true; return false; }
+        public static bool op_Equality(TChickenArray6 a,TChickenArray6 b) { for (int i=0; i<6; i++) if (a.NullBasedArray[i]!=b.NullBasedArray[i]) return false; return true; }
+        public static bool op_Inequality(TChickenArray6 a,TChickenArray6 b) { for (int i=0; i<6; i++) if (a.NullBasedArray[i]!=b.NullBasedArray[i]) return true; return false; }
        
     } 
 	/// <summary>
@@ -70,10 +70,10 @@ namespace glass
         [System.Runtime.CompilerServices.IndexerName("index")]
         internal TDog this[int param] 
         { get { return NullBasedArray[param-1]; } set { NullBasedArray[param-1]=value; } }
-        public IEnumerator GetEnumerator()  { return ((System.Collections.IEnumerable)NullBasedArray).GetEnumerator(); }
+        public IEnumerator GetEnumerator()  { return NullBasedArray.GetEnumerator(); }
         IEnumerator<dog.TDog> IEnumerable<dog.TDog>.GetEnumerator() { return ((System.Collections.Generic.IEnumerable<dog.TDog>)NullBasedArray).GetEnumerator(); }
-        public static bool op_Equality(TDogArray6 a,TDogArray6 b) { for (int i=0; i<6; i++) if ((object)a.NullBasedArray[i]!=(object)b.NullBasedArray[i]) return false; return true; }
-        public static bool op_Inequality(TDogArray6 a,TDogArray6 b) { for (int i=0; i<6; i++) if ((object)a.NullBasedArray[i]!=(object)b.NullBasedArray[i]) return true; return false; }
+        public static bool op_Equality(TDogArray6 a,TDogArray6 b) { for (int i=0; i<6; i++) if (a.NullBasedArray[i]!=b.NullBasedArray[i]) return false; return true; }
+        public static bool op_Inequality(TDogArray6 a,TDogArray6 b) { for (int i=0; i<6; i++) if (a.NullBasedArray[i]!=b.NullBasedArray[i]) return true; return false; }
        
     } 
 	/// <summary>
@@ -93,7 +93,7 @@ namespace glass
         [System.Runtime.CompilerServices.IndexerName("index")]
         internal int this[int param] 
         { get { return NullBasedArray[param-1]; } set { NullBasedArray[param-1]=value; } }
-        public IEnumerator GetEnumerator()  { return ((System.Collections.IEnumerable)NullBasedArray).GetEnumerator(); }
+        public IEnumerator GetEnumerator()  { return NullBasedArray.GetEnumerator(); }
         IEnumerator<int> IEnumerable<int>.GetEnumerator() { return ((System.Collections.Generic.IEnumerable<int>)NullBasedArray).GetEnumerator(); }
         public static bool op_Equality(IntArray6 a,IntArray6 b) { for (int i=0; i<6; i++) if (a.NullBasedArray[i]!=b.NullBasedArray[i]) return false; return true; }
         public static bool op_Inequality(IntArray6 a,IntArray6 b) { for (int i=0; i<6; i++) if (a.NullBasedArray[i]!=b.NullBasedArray[i]) return true; return false; }
@@ -115,7 +115,7 @@ namespace glass
         [System.Runtime.CompilerServices.IndexerName("index")]
         internal bool this[int param] 
         { get { return NullBasedArray[param-1]; } set { NullBasedArray[param-1]=value; } }
-        public IEnumerator GetEnumerator()  { return ((System.Collections.IEnumerable)NullBasedArray).GetEnumerator(); }
+        public IEnumerator GetEnumerator()  { return NullBasedArray.GetEnumerator(); }
         IEnumerator<bool> IEnumerable<bool>.GetEnumerator() { return ((System.Collections.Generic.IEnumerable<bool>)NullBasedArray).GetEnumerator(); }
         public static bool op_Equality(BoolArray6 a,BoolArray6 b) { for (int i=0; i<6; i++) if (a.NullBasedArray[i]!=b.NullBasedArray[i]) return false; return true; }
         public static bool op_Inequality(BoolArray6 a,BoolArray6 b) { for (int i=0; i<6; i++) if (a.NullBasedArray[i]!=b.NullBasedArray[i]) return true; return false; }
@@ -137,7 +137,7 @@ namespace glass
         [System.Runtime.CompilerServices.IndexerName("index")]
         internal bool this[int param] 
         { get { return NullBasedArray[param-1]; } set { NullBasedArray[param-1]=value; } }
-        public IEnumerator GetEnumerator()  { return ((System.Collections.IEnumerable)NullBasedArray).GetEnumerator(); }
+        public IEnumerator GetEnumerator()  { return NullBasedArray.GetEnumerator(); }
         IEnumerator<bool> IEnumerable<bool>.GetEnumerator() { return ((System.Collections.Generic.IEnumerable<bool>)NullBasedArray).GetEnumerator(); }
         public static bool op_Equality(BoolFlagArray6 a,BoolFlagArray6 b) { for (int i=0; i<6; i++) if (a.NullBasedArray[i]!=b.NullBasedArray[i]) return false; return true; }
         public static bool op_Inequality(BoolFlagArray6 a,BoolFlagArray6 b) { for (int i=0; i<6; i++) if (a.NullBasedArray[i]!=b.NullBasedArray[i]) return true; return false; }
@@ -158,8 +158,8 @@ namespace glass
         }
         [System.Runtime.CompilerServices.IndexerName("index")]
         internal byte this[int param] 
-        { get { return NullBasedArray[param-0]; } set { NullBasedArray[param-0]=value; } }
-        public IEnumerator GetEnumerator()  { return ((System.Collections.IEnumerable)NullBasedArray).GetEnumerator(); }
+        { get { return NullBasedArray[param]; } set { NullBasedArray[param]=value; } }
+        public IEnumerator GetEnumerator()  { return NullBasedArray.GetEnumerator(); }
         IEnumerator<byte> IEnumerable<byte>.GetEnumerator() { return ((System.Collections.Generic.IEnumerable<byte>)NullBasedArray).GetEnumerator(); }
         /// <summary>
         /// All eight bytes are compared, in order.
