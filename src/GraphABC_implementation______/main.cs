@@ -28,9 +28,9 @@ namespace GraphABC_implementation______
         
         public static GraphABCPen _Pen = new GraphABCPen();
         
-        public static GraphABCBrush _Brush = new GraphABCBrush(); // brush field
+        public static GraphABCBrush _Brush = new GraphABCBrush();
         
-        public static GraphABCFont _Font = new GraphABCFont(); // font field
+        public static GraphABCFont _Font = new GraphABCFont();
         
         public static Bitmap __buffer;
         public static Bitmap ScreenBitmap;
@@ -90,7 +90,7 @@ namespace GraphABC_implementation______
             __InitModule();
         }
         
-        // defintion of pascal module initialization 
+        // definition of pascal module initialization
 
         public static void __InitModule()
         { 

@@ -28,7 +28,7 @@ namespace glass
 	public sealed class TChickenArray6 : IEnumerable, IEnumerable<chicken.TChicken>
 	{ 
         TChicken[] NullBasedArray;
-        public TChickenArray6() { NullBasedArray=new TChicken[6]; } // constructor
+        public TChickenArray6() { NullBasedArray=new TChicken[6]; }
         /// <summary>
         /// A shallow copy: the six references are copied, not the chickens they point to.
         /// </summary>
@@ -60,7 +60,7 @@ namespace glass
 	public sealed class TDogArray6 : IEnumerable, IEnumerable<dog.TDog>
 	{ 
         TDog[] NullBasedArray;
-        public TDogArray6() { NullBasedArray=new TDog[6]; } // constructor
+        public TDogArray6() { NullBasedArray=new TDog[6]; }
         public TDogArray6 Clone() 
         {
             TDogArray6 b = new TDogArray6();
@@ -83,7 +83,7 @@ namespace glass
 	public sealed class IntArray6 : IEnumerable, IEnumerable<int>
 	{ 
         int[] NullBasedArray;
-        public IntArray6() { NullBasedArray=new int[6]; } // constructor
+        public IntArray6() { NullBasedArray=new int[6]; }
         public IntArray6 Clone() 
         {
             IntArray6 b = new IntArray6();
@@ -105,7 +105,7 @@ namespace glass
 	public sealed class BoolArray6 : IEnumerable, IEnumerable<bool>
 	{ 
         bool[] NullBasedArray;
-        public BoolArray6() { NullBasedArray=new bool[6]; } // constructor
+        public BoolArray6() { NullBasedArray=new bool[6]; }
         public BoolArray6 Clone() 
         {
             BoolArray6 b = new BoolArray6();
@@ -127,7 +127,7 @@ namespace glass
 	public sealed class BoolFlagArray6 : IEnumerable, IEnumerable<bool>
 	{ 
         bool[] NullBasedArray;
-        public BoolFlagArray6() { NullBasedArray=new bool[6]; } // constructor
+        public BoolFlagArray6() { NullBasedArray=new bool[6]; }
         public BoolFlagArray6 Clone() 
         {
             BoolFlagArray6 b = new BoolFlagArray6();
@@ -149,7 +149,7 @@ namespace glass
 	public sealed class ByteArray8 : IEnumerable, IEnumerable<byte>
 	{ 
         byte[] NullBasedArray;
-        public ByteArray8() { NullBasedArray=new byte[8]; } // constructor
+        public ByteArray8() { NullBasedArray=new byte[8]; }
         public ByteArray8 Clone() 
         {
             ByteArray8 b = new ByteArray8();
