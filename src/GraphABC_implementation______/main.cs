@@ -265,7 +265,7 @@ namespace GraphABC_implementation______
         {
             if (GraphABC_implementation______.readbuffer.Length == 0)
             {
-                GraphABC.GraphABC.MainForm().Invoke(new SetIOPanelInVisibleCaller(GraphABC_implementation______.SetIOPanelVisible));
+                GraphABC.GraphABC.MainForm().Invoke(new System.Windows.Forms.MethodInvoker(GraphABC_implementation______.SetIOPanelVisible));
                 GraphABC_implementation______.MainThread.Suspend();
             }
             char c = GraphABC_implementation______.readbuffer[0];
